@@ -122,7 +122,7 @@ namespace EmfAddin
                     case EA_TOP_LEVEL_MENU:
                         return EMF_MAIN_MENU;
                     case EMF_MAIN_MENU:
-                        string[] emfMenu = { E_PACKAGE_STEREOTYPE_INTEGRITY_CHECK, SHOW_EMF_EDIT_VIEW, VALIDATE_MODEL };
+                        string[] emfMenu = { E_CLASS_STEREOTYPE_INTEGRITY_CHECK, E_PACKAGE_STEREOTYPE_INTEGRITY_CHECK, SHOW_EMF_EDIT_VIEW, VALIDATE_MODEL };
                         return emfMenu;
                 }
                 ;

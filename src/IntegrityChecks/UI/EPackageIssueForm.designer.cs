@@ -115,7 +115,7 @@ namespace EmfAddin.IntegrityChecks.UI
             this.Name = "EClassIssueForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "EClass Issues to Resolve";
+            this.Text = "EPackage Issues to Resolve";
             this.tableLayoutPanel.ResumeLayout(false);
             this.tableLayoutPanel.PerformLayout();
             this.buttonFlowLayoutPanel.ResumeLayout(false);
