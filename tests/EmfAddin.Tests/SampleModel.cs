@@ -19,6 +19,12 @@ namespace EmfAddin.Tests
         public readonly string File = Path.GetTempFileName();
         public readonly MainWindow Window;
 
+        /// <summary>
+        /// Closes each dialog that has stayed open for two of its ticks, so that a test whose job
+        /// opens a dialog that it does not answer fails instead of waiting.
+        /// </summary>
+        private readonly Timer watchdog = new Timer { Interval = 5000 };
+
         public SampleModel()
         {
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + File))
@@ -29,6 +35,17 @@ namespace EmfAddin.Tests
             }
             Window = new MainWindow(File);
             Window.Show();
+            Form[] open = new Form[0];
+            watchdog.Tick += (sender, e) =>
+            {
+                Form[] stuck = open;
+                open = Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray();
+                foreach (Form dialog in open.Intersect(stuck))
+                {
+                    dialog.Close();
+                }
+            };
+            watchdog.Start();
         }
 
         public EmfAddin Addin => Window.Addin;
@@ -94,6 +111,7 @@ namespace EmfAddin.Tests
 
         public void Dispose()
         {
+            watchdog.Dispose();
             Window.Dispose();
             System.IO.File.Delete(File);
         }

@@ -2,8 +2,17 @@ using Xunit;
 
 namespace EmfAddin.Tests
 {
-    public class MenuTests
+    public class AddinTests
     {
+        [Fact]
+        public void ConnectingLoadsTheEcoreTechnology()
+        {
+            using (SampleModel model = new SampleModel())
+            {
+                Assert.Contains("name=\"Ecore Profile\"", model.Repository.Technology);
+            }
+        }
+
         [Fact]
         public void MainMenuOffersTheEmfSubmenuWithItsFourItems()
         {
