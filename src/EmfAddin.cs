@@ -362,22 +362,25 @@ namespace EmfAddin
             {
                 try
                 {
-                    Process emfValidationProcess = new Process();
-                    emfValidationProcess.StartInfo.FileName = openFileDialog.FileName;
-                    emfValidationProcess.StartInfo.WorkingDirectory = Path.GetDirectoryName(emfValidationProcess.StartInfo.FileName);
-                    // The connection string is passed as one quoted argument, so spaces and quotes
-                    // in it survive.
-                    emfValidationProcess.StartInfo.Arguments = QuoteArgument(repository.ConnectionString);
-                    emfValidationProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    // Redirecting standard output requires UseShellExecute to be false.
-                    emfValidationProcess.StartInfo.UseShellExecute = false;
-                    emfValidationProcess.StartInfo.CreateNoWindow = true;
-                    emfValidationProcess.StartInfo.RedirectStandardOutput = true;
-                    emfValidationProcess.Start();
-                    // Output is read to the end before waiting; waiting first can block both
-                    // processes once the pipe buffer fills.
-                    string emfOutput = emfValidationProcess.StandardOutput.ReadToEnd();
-                    emfValidationProcess.WaitForExit();
+                    string emfOutput;
+                    using (Process emfValidationProcess = new Process())
+                    {
+                        emfValidationProcess.StartInfo.FileName = openFileDialog.FileName;
+                        emfValidationProcess.StartInfo.WorkingDirectory = Path.GetDirectoryName(emfValidationProcess.StartInfo.FileName);
+                        // The connection string is passed as one quoted argument, so spaces and quotes
+                        // in it survive.
+                        emfValidationProcess.StartInfo.Arguments = QuoteArgument(repository.ConnectionString);
+                        emfValidationProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                        // Redirecting standard output requires UseShellExecute to be false.
+                        emfValidationProcess.StartInfo.UseShellExecute = false;
+                        emfValidationProcess.StartInfo.CreateNoWindow = true;
+                        emfValidationProcess.StartInfo.RedirectStandardOutput = true;
+                        emfValidationProcess.Start();
+                        // Output is read to the end before waiting; waiting first can block both
+                        // processes once the pipe buffer fills.
+                        emfOutput = emfValidationProcess.StandardOutput.ReadToEnd();
+                        emfValidationProcess.WaitForExit();
+                    }
 
                     XmlDocument xmlDoc = new XmlDocument();
                     // No external DTDs or entities are fetched while the validator output is

@@ -101,7 +101,7 @@ namespace EmfAddin.IntegrityChecks.UI
             this.problemTextBox.Size = new System.Drawing.Size(333, 186);
             this.problemTextBox.TabIndex = 1;
             // 
-            // EClassIssueForm
+            // EPackageIssueForm
             // 
             this.AcceptButton = this.resolveButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -112,7 +112,7 @@ namespace EmfAddin.IntegrityChecks.UI
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(2);
             this.MinimizeBox = false;
-            this.Name = "EClassIssueForm";
+            this.Name = "EPackageIssueForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "EPackage Issues to Resolve";
