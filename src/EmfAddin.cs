@@ -95,8 +95,8 @@ namespace EmfAddin
             FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(assembly.Location);
             // The technology file is expected in an MDG folder next to this assembly; without it,
             // null is returned and no technology is loaded.
-            String dllLocation = Path.Combine(Path.GetDirectoryName(versionInfo.FileName), "MDG", "EMF MDG Technology.xml");
-            if (File.Exists(dllLocation))
+            String technologyFile = Path.Combine(Path.GetDirectoryName(versionInfo.FileName), "MDG", "EMF MDG Technology.xml");
+            if (File.Exists(technologyFile))
             {
                 return File.ReadAllText(dllLocation);
             }

@@ -60,17 +60,16 @@ namespace EmfAddin.IntegrityChecks.Core
         /// stereotypes are written back as a comma-separated list; nothing is saved when EClass was
         /// absent.
         /// </summary>
-        private void Resolve(EClassStereotypeProblem problems)
+        private void Resolve(EClassStereotypeProblem problem)
         {
-            Element el = repository.GetElementByID(problems.ElementID);
+            Element el = repository.GetElementByID(problem.ElementID);
             if (el != null)
             {
                 IList<string> stereotypes = EAUtils.ParseStereotypes(el.StereotypeEx);
                 if (stereotypes.Remove("EClass"))
                 {
                     el.StereotypeEx = string.Join(",", stereotypes);
-                    bool success = el.Update();
-                    if (!success)
+                    if (!el.Update())
                     {
                         throw new Exception("Failed to save " + el.Type + " '" + el.Name + "'.");
                     }
@@ -83,7 +82,7 @@ namespace EmfAddin.IntegrityChecks.Core
     {
         private int packageID;
         private string name;
-        private string missingTaggedValues;
+        private string missingTaggedValue;
 
         public int PackageID
         {
@@ -99,18 +98,18 @@ namespace EmfAddin.IntegrityChecks.Core
                 return name;
             }
         }
-        public string MissingTaggedValues
+        public string MissingTaggedValue
         {
             get
             {
-                return missingTaggedValues;
+                return missingTaggedValue;
             }
         }
-        public EPackageTaggedValueProblem(int packageID, string name, string missingTaggedValues)
+        public EPackageTaggedValueProblem(int packageID, string name, string missingTaggedValue)
         {
             this.packageID = packageID;
             this.name = name;
-            this.missingTaggedValues = missingTaggedValues;
+            this.missingTaggedValue = missingTaggedValue;
         }
     }
 

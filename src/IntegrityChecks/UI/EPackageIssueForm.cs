@@ -22,7 +22,7 @@ namespace EmfAddin.IntegrityChecks.UI
             {
                 builder.Append(++count);
                 builder.Append(" Tagged value '");
-                builder.Append(problem.MissingTaggedValues);
+                builder.Append(problem.MissingTaggedValue);
                 builder.Append("' will be added to ");
                 builder.Append("EPackage");
                 builder.Append(" '");
