@@ -98,7 +98,7 @@ namespace EmfAddin
             String technologyFile = Path.Combine(Path.GetDirectoryName(versionInfo.FileName), "MDG", "EMF MDG Technology.xml");
             if (File.Exists(technologyFile))
             {
-                return File.ReadAllText(dllLocation);
+                return File.ReadAllText(technologyFile);
             }
             else
             {
@@ -125,7 +125,6 @@ namespace EmfAddin
                         string[] emfMenu = { E_CLASS_STEREOTYPE_INTEGRITY_CHECK, E_PACKAGE_STEREOTYPE_INTEGRITY_CHECK, SHOW_EMF_EDIT_VIEW, VALIDATE_MODEL };
                         return emfMenu;
                 }
-                ;
             }
             else if (EA_MENU_LOCATION_TREE_VIEW.Equals(menuLocation) || EA_MENU_LOCATION_DIAGRAM.Equals(menuLocation))
             {
