@@ -108,7 +108,7 @@ namespace EmfAddin.Edit.UI
 
         /// <summary>
         /// Updates the changed values of the package.
-        /// <para>This method doe not refresh the Enterprise Architect model view.</para> 
+        /// <para>This method does not refresh the Enterprise Architect model view.</para> 
         /// </summary>
         public void UpdatePackage()
         {

@@ -197,7 +197,7 @@ namespace EmfAddin.Edit.UI
         }
 
         /// <summary>
-        /// Dipsoses of the shown control.
+        /// Disposes of the shown control.
         /// </summary>
         protected void DisposeShownControl()
         {
